@@ -1,0 +1,90 @@
+using Panuon.UI.Silver;
+using SaaS.OfficialWebSite.Win.Domain;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using DataGrid = System.Windows.Controls.DataGrid;
+using MessageBox = Panuon.UI.Silver.MessageBoxX;
+
+namespace SaaS.OfficialWebSite.Win
+{
+    /// <summary>
+    /// RecycleWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class RecycleWindow : Window
+    {
+        public RecycleWindow()
+        {
+            InitializeComponent();
+            InitData();
+        }
+
+
+        private void InitData()
+        {
+            // Newest deleted records come first in the grid.
+            var list = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().ToList();
+            list = list.OrderByDescending(p => p.CreateTime).ToList();
+
+            List<Domain.Category> list2 = DbContext.GetDb().GetCollection<Domain.Category>("categories").Query().ToList();
+            list2.Insert(0, new Domain.Category { Name = "全部", Id = "" });
+            //分类处理
+            foreach (var recycleRecord in list)
+            {
+                // Category holds a category id and is replaced here by its name for display, only
+                // on these loaded copies. An id with no matching category shows as empty.
+                recycleRecord.Category = list2.Where(x => x.Id == recycleRecord.Category).FirstOrDefault()?.Name ?? string.Empty;
+            }
+            gridRecycleRecord.ItemsSource = list;
+        }
+
+
+        private void bntRecover_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = (Button)sender;
+            string id = button.Tag.ToString();
+            System.Windows.MessageBoxResult dr = MessageBox.Show("确认恢复？", "Info", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OKCancel, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
+            {
+                MessageBoxIcon = Panuon.UI.Silver.MessageBoxIcon.Info,
+                ButtonBrush = "#F1C825".ToColor().ToBrush(),
+                OKButton = "确定",
+                CancelButton = "取消"
+            });
+            if (dr == System.Windows.MessageBoxResult.OK)
+            {
+                // Reads the record from the database instead of the grid row, whose Category now
+                // holds a name rather than an id. First() throws if no record has this id.
+                var recoverd = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().Where(p => p.Id == id).First();
+                // A fresh Guid is used, so the restored record never takes the deleted record's
+                // id.
+                DbContext.GetDb().GetCollection<Record>("records").Insert(new Record()
+                {
+                    Id = System.Guid.NewGuid().ToString(),
+                    Title = recoverd.Title,
+                    Content = recoverd.Content,
+                    ContentSearch = recoverd.ContentSearch,
+                    Category = recoverd.Category,
+                    Sort = recoverd.Sort
+                });
+                MessageBox.Show("恢复成功", "Infomation", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OK, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
+                {
+                    MessageBoxIcon = Panuon.UI.Silver.MessageBoxIcon.Info,
+                    OKButton = "OK",
+                });
+            }
+            // The grid reloads whether or not the user confirmed.
+            InitData();
+        }
+
+        private void lbTitle_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            Label button = (Label)sender;
+            string id = button.Tag.ToString();
+            // The "recycle" tag makes DetailWindow load content from recorddeleteds.
+            DetailWindow window = new DetailWindow(id, string.Empty, "recycle");
+            window.Show();
+        }
+    }
+}
