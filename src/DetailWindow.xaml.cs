@@ -18,6 +18,7 @@ namespace SaaS.OfficialWebSite.Win
         public DetailWindow(string id, string keywords, string tag)
         {
             InitializeComponent();
+            webBrowser.MenuHandler = new DisableContextMenuHandler();
             string url = $"https://notes.example/winnote?id={id}";
 
             webBrowser.AllowDrop = true;
