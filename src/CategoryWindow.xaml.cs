@@ -57,6 +57,16 @@ namespace SaaS.OfficialWebSite.Win
         {
             var name = txtName.Text;
             var sort = txtSort.Text;
+            if (!int.TryParse(sort, out int sortValue))
+            {
+                MessageBox.Show("排序必须是整数", "Warning", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OK, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
+                {
+                    MessageBoxIcon = Panuon.UI.Silver.MessageBoxIcon.Warning,
+                    ButtonBrush = "#F1C825".ToColor().ToBrush(),
+                    OKButton = "确定"
+                });
+                return;
+            }
             if (_id == string.Empty)
             {
                 DbContext.GetDb().GetCollection<Domain.Category>("categories").Insert(
@@ -64,7 +74,7 @@ namespace SaaS.OfficialWebSite.Win
                 {
                     Id = Guid.NewGuid().ToString(),
                     Name = name,
-                    Sort = int.Parse(sort),
+                    Sort = sortValue,
                     CreateTime = DateTime.Now,
                     UpdateTime = DateTime.Now,
                 }
@@ -72,13 +82,14 @@ namespace SaaS.OfficialWebSite.Win
             }
             else
             {
-                // Update replaces the whole document that has this Id.
+                // Update replaces the whole document that has this Id, so the stored CreateTime
+                // is carried over.
                 DbContext.GetDb().GetCollection<Domain.Category>("categories").Update(new Domain.Category
                 {
                     Id = _id,
                     Name = name,
-                    Sort = int.Parse(sort),
-                    CreateTime = DateTime.Now,
+                    Sort = sortValue,
+                    CreateTime = DbContext.GetDb().GetCollection<Domain.Category>("categories").FindById(_id)?.CreateTime ?? DateTime.Now,
                     UpdateTime = DateTime.Now,
                 }); ;
             }

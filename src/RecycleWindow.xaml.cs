@@ -68,6 +68,8 @@ namespace SaaS.OfficialWebSite.Win
                     Category = recoverd.Category,
                     Sort = recoverd.Sort
                 });
+                // The recovered record leaves the recycle bin, so it cannot be recovered twice.
+                DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Delete(id);
                 MessageBox.Show("恢复成功", "Infomation", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OK, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
                 {
                     MessageBoxIcon = Panuon.UI.Silver.MessageBoxIcon.Info,
