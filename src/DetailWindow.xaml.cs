@@ -13,8 +13,8 @@ namespace SaaS.OfficialWebSite.Win
     /// </summary>
     public partial class DetailWindow : Window
     {
-        string Tag = "";
-        string ID = "";
+        string _tag = "";
+        string _id = "";
         public DetailWindow(string id, string keywords, string tag)
         {
             InitializeComponent();
@@ -23,8 +23,8 @@ namespace SaaS.OfficialWebSite.Win
 
             webBrowser.AllowDrop = true;
             webBrowser.Address = url;
-            Tag = tag;
-            ID = id;
+            _tag = tag;
+            _id = id;
             // Load runs on the thread pool so the constructor returns while the page loads.
             System.Threading.Tasks.Task.Run(async () =>
             {
@@ -37,9 +37,9 @@ namespace SaaS.OfficialWebSite.Win
         {
             // setQuillContent exists only after the page has loaded.
             await webBrowser.WaitForInitialLoadAsync();
-            if (Tag == "history")
+            if (_tag == "history")
             {
-                var content = DbContext.GetDb().GetCollection<Record>("recordhistorys").Query().Where(p => p.Id == ID).FirstOrDefault()?.Content ?? string.Empty;
+                var content = DbContext.GetDb().GetCollection<Record>("recordhistorys").Query().Where(p => p.Id == _id).FirstOrDefault()?.Content ?? string.Empty;
                 // This turns the text into a quoted, escaped JavaScript string literal. For
                 // example, a"b becomes "a\"b", which keeps the script call well-formed. A missing
                 // record gives "".
@@ -47,18 +47,18 @@ namespace SaaS.OfficialWebSite.Win
                 // The browser is used on the UI thread, so the call is marshalled there.
                 webBrowser.Dispatcher.Invoke(() =>
                 {
-                    var result = webBrowser.GetBrowser().MainFrame
+                    webBrowser.GetBrowser().MainFrame
                        .EvaluateScriptAsync("setQuillContent(" + content + ")").GetAwaiter().GetResult();
                 });
             }
             // Any other tag injects nothing.
-            if (Tag == "recycle")
+            if (_tag == "recycle")
             {
-                var content = DbContext.GetDb().GetCollection<Record>("recorddeleteds").Query().Where(p => p.Id == ID).FirstOrDefault()?.Content ?? string.Empty;
+                var content = DbContext.GetDb().GetCollection<Record>("recorddeleteds").Query().Where(p => p.Id == _id).FirstOrDefault()?.Content ?? string.Empty;
                 content = Newtonsoft.Json.JsonConvert.SerializeObject(content);
                 webBrowser.Dispatcher.Invoke(() =>
                 {
-                    var result = webBrowser.GetBrowser().MainFrame
+                    webBrowser.GetBrowser().MainFrame
                        .EvaluateScriptAsync("setQuillContent(" + content + ")").GetAwaiter().GetResult();
                 });
             }
