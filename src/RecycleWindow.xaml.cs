@@ -25,19 +25,19 @@ namespace SaaS.OfficialWebSite.Win
         private void InitData()
         {
             // Newest deleted records come first in the grid.
-            var list = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().ToList();
-            list = list.OrderByDescending(p => p.CreateTime).ToList();
+            var recycleRecords = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().ToList();
+            recycleRecords = recycleRecords.OrderByDescending(p => p.CreateTime).ToList();
 
-            List<Domain.Category> list2 = DbContext.GetDb().GetCollection<Domain.Category>("categories").Query().ToList();
-            list2.Insert(0, new Domain.Category { Name = "全部", Id = "" });
+            List<Domain.Category> categories = DbContext.GetDb().GetCollection<Domain.Category>("categories").Query().ToList();
+            categories.Insert(0, new Domain.Category { Name = "全部", Id = "" });
             //分类处理
-            foreach (var recycleRecord in list)
+            foreach (var recycleRecord in recycleRecords)
             {
                 // Category holds a category id and is replaced here by its name for display, only
                 // on these loaded copies. An id with no matching category shows as empty.
-                recycleRecord.Category = list2.Where(x => x.Id == recycleRecord.Category).FirstOrDefault()?.Name ?? string.Empty;
+                recycleRecord.Category = categories.Where(x => x.Id == recycleRecord.Category).FirstOrDefault()?.Name ?? string.Empty;
             }
-            gridRecycleRecord.ItemsSource = list;
+            gridRecycleRecord.ItemsSource = recycleRecords;
         }
 
 
@@ -56,17 +56,17 @@ namespace SaaS.OfficialWebSite.Win
             {
                 // Reads the record from the database instead of the grid row, whose Category now
                 // holds a name rather than an id. First() throws if no record has this id.
-                var recoverd = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().Where(p => p.Id == id).First();
+                var recovered = DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Query().Where(p => p.Id == id).First();
                 // A fresh Guid is used, so the restored record never takes the deleted record's
                 // id.
                 DbContext.GetDb().GetCollection<Record>("records").Insert(new Record()
                 {
                     Id = System.Guid.NewGuid().ToString(),
-                    Title = recoverd.Title,
-                    Content = recoverd.Content,
-                    ContentSearch = recoverd.ContentSearch,
-                    Category = recoverd.Category,
-                    Sort = recoverd.Sort
+                    Title = recovered.Title,
+                    Content = recovered.Content,
+                    ContentSearch = recovered.ContentSearch,
+                    Category = recovered.Category,
+                    Sort = recovered.Sort
                 });
                 // The recovered record leaves the recycle bin, so it cannot be recovered twice.
                 DbContext.GetDb().GetCollection<RecordHistory>("recorddeleteds").Delete(id);
@@ -82,8 +82,8 @@ namespace SaaS.OfficialWebSite.Win
 
         private void lbTitle_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Label button = (Label)sender;
-            string id = button.Tag.ToString();
+            Label label = (Label)sender;
+            string id = label.Tag.ToString();
             // The "recycle" tag makes DetailWindow load content from recorddeleteds.
             DetailWindow window = new DetailWindow(id, string.Empty, "recycle");
             window.Show();
