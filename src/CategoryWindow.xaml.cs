@@ -91,13 +91,13 @@ namespace SaaS.OfficialWebSite.Win
                     Sort = sortValue,
                     CreateTime = DbContext.GetDb().GetCollection<Domain.Category>("categories").FindById(_id)?.CreateTime ?? DateTime.Now,
                     UpdateTime = DateTime.Now,
-                }); ;
+                });
             }
 
             InitializeData();
             // This clears _id, so the next save inserts unless a row is selected again.
             Reset();
-            var dr = MessageBox.Show("保存成功", "Success", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OK, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
+            MessageBox.Show("保存成功", "Success", System.Windows.Application.Current.MainWindow, System.Windows.MessageBoxButton.OK, new Panuon.UI.Silver.Core.MessageBoxXConfigurations
             {
                 MessageBoxIcon = Panuon.UI.Silver.MessageBoxIcon.Success,
                 ButtonBrush = "#75CD43".ToColor().ToBrush(),
@@ -119,7 +119,7 @@ namespace SaaS.OfficialWebSite.Win
                 DbContext.GetDb().GetCollection<Domain.Category>("categories").Delete(_id);
                 Reset();
                 InitializeData();
-            };
+            }
         }
         private void btnNew_Click(object sender, RoutedEventArgs e)
         {
