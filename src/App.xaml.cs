@@ -21,11 +21,11 @@ namespace SaaS.OfficialWebSite.Win
 
         private void App_Startup(object sender, StartupEventArgs e)
         {
-            bool flag;
-            this.mutex = new Mutex(true, "ElectronicNeedleTherapySystemV2", out flag);
+            bool createdNew;
+            this.mutex = new Mutex(true, "ElectronicNeedleTherapySystemV2", out createdNew);
             // Another process already owns the named mutex, so this one exits before any window is
             // used.
-            if (!flag)
+            if (!createdNew)
             {
                 MessageBox.Show("已有一个程序实例运行");
                 System.Environment.Exit(0);
